@@ -381,9 +381,10 @@ public class ManageSolo : MonoBehaviour
                 }
                 if (dreiFoul1 == true)
                 {
-                    foul1--;
-                    PlayerPrefs.SetInt("Foul2", foul2);
+                    foul1 = 2;
+                    PlayerPrefs.SetInt("Foul", foul1);
                     Punkte += 16;
+                    dreiFoul1 = false;
                 }
             }
 
@@ -400,12 +401,15 @@ public class ManageSolo : MonoBehaviour
                 if (foul2 > 0)
                 {
                     foul2--;
+                    PlayerPrefs.SetInt("Foul2", foul2);
                     Punkte2++;
                 }
                 if (dreiFoul2 == true)
                 {
-                    foul2--;
+                    foul2 = 2;
+                    PlayerPrefs.SetInt("Foul2", foul2);
                     Punkte2 += 16;
+                    dreiFoul2 = false;
                 }
                 // Berechnung added an inning after player 2's turn, so this takes that inning
                 // back.
@@ -440,7 +444,7 @@ public class ManageSolo : MonoBehaviour
                 rest2 += Gelocht;
                 PunkteP2Txt.text = Punkte2.ToString();
             }
-            for (int x = Gelocht + 1; x < Kugeln.Length; x++)
+            for (int x = Restkugeln; x < Kugeln.Length; x++)
             {
                 Kugeln[x].SetActive(false);
             }
@@ -546,6 +550,7 @@ public class ManageSolo : MonoBehaviour
             }
 
             AnstossFoulBtn.SetActive(false);
+            dreiFoul2 = false;
             Gelocht = GesamtKugeln - Restkugeln;
             GesamtKugeln = Restkugeln;
             Punkte += Gelocht;
@@ -574,6 +579,7 @@ public class ManageSolo : MonoBehaviour
                 foul2 = 0;
                 PlayerPrefs.SetInt("Foul2", 0);
             }
+            dreiFoul1 = false;
 
             Gelocht = GesamtKugeln - Restkugeln;
             GesamtKugeln = Restkugeln;

@@ -464,9 +464,10 @@ public class ManagerStraigtQuer : MonoBehaviour
                 if (dreiFoul1)
                 {
 
-                    foul1--;
-                    PlayerPrefs.SetInt("Foul2", foul2);
+                    foul1 = 2;
+                    PlayerPrefs.SetInt("Foul", foul1);
                     Punkte += 16;
+                    dreiFoul1 = false;
 
                 }
 
@@ -483,13 +484,16 @@ public class ManagerStraigtQuer : MonoBehaviour
                 if (foul2 > 0)
                 {
                     foul2--;
+                    PlayerPrefs.SetInt("Foul2", foul2);
                     Punkte2++;
                 }
                 if (dreiFoul2)
                 {
 
-                    foul2--;
+                    foul2 = 2;
+                    PlayerPrefs.SetInt("Foul2", foul2);
                     Punkte2 += 16;
+                    dreiFoul2 = false;
 
                 }
                 aufnahme--;
@@ -525,7 +529,7 @@ public class ManagerStraigtQuer : MonoBehaviour
                 PunkteP2Txt.text = Punkte2.ToString();
             }
 
-            for (int c = Gelocht + 1; c < Kugeln.Length; c++)
+            for (int c = Restkugeln; c < Kugeln.Length; c++)
             {
                 Kugeln[c].SetActive(false);
             }
@@ -632,6 +636,7 @@ public class ManagerStraigtQuer : MonoBehaviour
             }
 
             AnstossFoulBtn.SetActive(false);
+            dreiFoul2 = false;
              
             Gelocht = GesamtKugeln - Restkugeln;
             GesamtKugeln = Restkugeln;
@@ -659,6 +664,7 @@ public class ManagerStraigtQuer : MonoBehaviour
                 foul2 = 0;
                  PlayerPrefs.SetInt("Foul2",0);
             }
+            dreiFoul1 = false;
 
             Gelocht = GesamtKugeln - Restkugeln;
             GesamtKugeln = Restkugeln;
