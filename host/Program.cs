@@ -35,7 +35,9 @@ namespace Host
         {
             Engine.BuildSettings = Scenes.Table;
             Engine.QuitRequested = false;
-            Engine.Load(scene == null ? 0 : Array.FindIndex(Scenes.Table, s => string.Equals(s.name, scene, StringComparison.OrdinalIgnoreCase)));
+            var index = scene == null ? 0 : Array.FindIndex(Scenes.Table, s => string.Equals(s.name, scene, StringComparison.OrdinalIgnoreCase));
+            if (index < 0) output.WriteLine($"no scene {scene}; the scenes: {string.Join(", ", Scenes.Table.Select(s => s.name))}");
+            Engine.Load(Math.Max(index, 0));
             Settle();
             Print(all: true);
         }
