@@ -6,7 +6,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name;
-        public int buildIndex;
     }
 
     public static class SceneManager
@@ -32,10 +31,6 @@ namespace UnityEngine.SceneManagement
                 requested = sceneBuildIndex;
         }
 
-        public static Scene GetActiveScene() => new Scene
-        {
-            name = Engine.SceneIndex < 0 ? "" : Engine.BuildSettings[Engine.SceneIndex].name,
-            buildIndex = Engine.SceneIndex
-        };
+        public static Scene GetActiveScene() => new Scene { name = Engine.SceneIndex < 0 ? "" : Engine.BuildSettings[Engine.SceneIndex].name };
     }
 }

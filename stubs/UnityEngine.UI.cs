@@ -59,13 +59,7 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        float min, max = 1, current;
-
-        public float minValue
-        {
-            get => min;
-            set { min = value; this.value = current; }
-        }
+        float max = 1, current;
 
         public float maxValue
         {
@@ -73,11 +67,11 @@ namespace UnityEngine.UI
             set { max = value; this.value = current; }
         }
 
-        /// <summary>Kept between minValue and maxValue.</summary>
+        /// <summary>Kept between 0 and maxValue.</summary>
         public float value
         {
             get => current;
-            set => current = Math.Clamp(value, min, Math.Max(min, max));
+            set => current = Math.Clamp(value, 0, Math.Max(0, max));
         }
     }
 
