@@ -65,7 +65,8 @@ namespace Host
             if (line == "") return;
             if (words[0] == "wait")
             {
-                for (var t = 0f; t < float.Parse(rest, CultureInfo.InvariantCulture) - 0.001f; t += Time.deltaTime) Engine.Frame();
+                var frames = (int)Math.Round(float.Parse(rest, CultureInfo.InvariantCulture) / Time.deltaTime);
+                for (var frame = 0; frame < frames; frame++) Engine.Frame();
             }
             else if (words[0] == "load")
                 SceneManager.LoadScene(rest);
