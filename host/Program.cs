@@ -61,7 +61,7 @@ namespace Host
         {
             var words = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
             var rest = words.Length > 1 ? words[1].Trim() : "";
-            var assign = line.IndexOf(" = ", StringComparison.Ordinal);
+            var assign = (line + " ").IndexOf(" = ", StringComparison.Ordinal);
             if (line == "") return;
             if (words[0] == "wait")
             {
@@ -78,7 +78,7 @@ namespace Host
             else if (assign > 0)
             {
                 var target = Find(line.Substring(0, assign).Trim());
-                var text = line.Substring(assign + 3);
+                var text = line.Substring(Math.Min(assign + 3, line.Length));
                 if (target?.GetComponent<InputField>() is InputField input) input.text = text;
                 else if (target?.GetComponent<Dropdown>() is Dropdown dropdown) dropdown.value = int.Parse(text);
             }

@@ -337,7 +337,7 @@ namespace UnityEngine
         public static bool QuitRequested;
         internal static readonly List<IEnumerator> Coroutines = new List<IEnumerator>();
 
-        /// <summary>One frame: Start where due, Update, coroutines, physics, then a requested scene
+        /// <summary>One frame: Start where due, physics, Update, coroutines, then a requested scene
         /// load. Tells whether a scene was loaded.</summary>
         public static bool Frame()
         {
@@ -347,11 +347,11 @@ namespace UnityEngine
                     script.started = true;
                     Run(() => Call(script, "Start"));
                 }
+            Run(() => Rigidbody.Step(Time.deltaTime));
             foreach (var script in Scripts())
                 if (script.gameObject.activeInHierarchy) Run(() => Call(script, "Update"));
             foreach (var routine in Coroutines.ToList())
                 Run(() => { if (!routine.MoveNext()) Coroutines.Remove(routine); });
-            Run(() => Rigidbody.Step(Time.deltaTime));
             if (SceneManager.requested < 0) return false;
             Load(SceneManager.requested);
             return true;

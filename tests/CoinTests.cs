@@ -31,10 +31,10 @@ namespace Tests
             var app = new App("wuerfel").Do("Manager.AddForce", "wait 7");
             Assert.NotEqual("", app.Text("txt"));
 
-            app.Do("Manager.AddForce", "wait 1");
+            app.Do("Manager.AddForce");
             Assert.Equal("", app.Text("txt"));
             Assert.False(app.On("btn") || app.On("exitButton"));
-            app.Do("wait 6");
+            app.Do("wait 7");
             Assert.NotEqual("", app.Text("txt"));
             Assert.True(app.On("btn"));
         }

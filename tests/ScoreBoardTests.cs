@@ -67,7 +67,7 @@ namespace Tests
         [Fact]
         public void OnlyTheExactTargetWinsAndAnEmptyFieldKeepsTheTarget()
         {
-            var app = new App("ScoreBoard(Hoch)").Do("Manager.Zielgesetzt");
+            var app = new App("ScoreBoard(Hoch)").Do("ZielInputField = 3", "ZielInputField =", "Manager.Zielgesetzt");
             Assert.Equal("5", app.Text("ZielText"));
             Assert.True(app.Get<Animator>("Ani").GetBool("klick"));
 
