@@ -79,7 +79,11 @@ namespace Host
             {
                 var target = Find(line.Substring(0, assign).Trim());
                 var text = line.Substring(Math.Min(assign + 3, line.Length));
-                if (target?.GetComponent<InputField>() is InputField input) input.text = text;
+                if (target?.GetComponent<InputField>() is InputField input)
+                {
+                    input.text = text;
+                    input.onEndEdit.Invoke(text);
+                }
                 else if (target?.GetComponent<Dropdown>() is Dropdown dropdown) dropdown.value = int.Parse(text);
             }
             else if (words[0].LastIndexOf('.') > 0)

@@ -18,8 +18,11 @@ namespace Host
             ("ScoreBoard(Quer)", ScoreBoard<global::ScoreBoard>),
             ("Straigt(Hoch)", () =>
             {
-                Add("SaveManager", typeof(SaveManager));
-                StraightPool<ManageSolo>(typeof(SiegerPanelHoch)).Kugeln = Balls(15);
+                var save = Add("SaveManager", typeof(SaveManager)).GetComponent<SaveManager>();
+                var manager = StraightPool<ManageSolo>(typeof(SiegerPanelHoch));
+                manager.Kugeln = Balls(15);
+                manager.Spieler1.onEndEdit.AddListener(save.SaveName1);
+                manager.Spieler2.onEndEdit.AddListener(save.SaveName2);
             }),
             ("Straigt(Quer)", () => StraightPool<ManagerStraigtQuer>(typeof(siegpanel)).Kugeln = Balls(15)),
             ("wuerfel", Coin),

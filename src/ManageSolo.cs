@@ -132,6 +132,7 @@ public class ManageSolo : MonoBehaviour
 
         AnstossFoulBtn.SetActive(true);
         BackBtn.SetActive(false);
+        anstossFoul = false;
 
         foul1 = 0;
 
@@ -211,8 +212,8 @@ public class ManageSolo : MonoBehaviour
         }
     }
     /// <summary>
-    /// A foul on the break always falls on player 1 and costs 2 points. After it, undo resets the
-    /// game.
+    /// A foul on the break always falls on player 1 and costs 2 points. After it, the next undo
+    /// resets the game.
     /// </summary>
     public void AnstossFoul()
     {

@@ -202,6 +202,7 @@ public class ManagerStraigtQuer : MonoBehaviour
 
         AnstossFoulBtn.SetActive(true);
         BackBtn.SetActive(false);
+        anstossFoul = false;
         // Set to true because ZielMenue at the end flips it, leaving the target menu closed after
         // a reset.
         open = true;

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps the points and innings of the running straight-pool game, so that the landscape screen
-/// can resume it in GameIsRunning.
+/// Keeps the points, innings and names of the running straight-pool game, so that the landscape
+/// screen can resume it in GameIsRunning.
 /// </summary>
 public class SaveManager : MonoBehaviour
 {
@@ -17,5 +17,13 @@ public class SaveManager : MonoBehaviour
     public void SaveAufname(int aufnahme)
     {
         PlayerPrefs.SetInt("SAufnahme", aufnahme);
+    }
+    public void SaveName1(string name)
+    {
+        PlayerPrefs.SetString("SNameS1", name);
+    }
+    public void SaveName2(string name)
+    {
+        PlayerPrefs.SetString("SNameS2", name);
     }
 }

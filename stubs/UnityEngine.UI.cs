@@ -44,6 +44,7 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         public Text textComponent;
+        public SubmitEvent onEndEdit = new SubmitEvent();
         string value = "";
 
         public string text
@@ -53,6 +54,18 @@ namespace UnityEngine.UI
             {
                 this.value = value;
                 textComponent.text = value;
+            }
+        }
+
+        public class SubmitEvent
+        {
+            readonly List<Action<string>> listeners = new List<Action<string>>();
+
+            public void AddListener(Action<string> call) => listeners.Add(call);
+
+            public void Invoke(string text)
+            {
+                foreach (var call in listeners.ToArray()) call(text);
             }
         }
     }

@@ -41,7 +41,7 @@ namespace Tests
         [Fact]
         public void LandscapeResumesThePortraitGameAndPlaysItToTheWinnerPanel()
         {
-            var app = new App(Portrait, name: "Anna").Do("Manager.Kugel11", "Manager.Kugel9", "Manager.Foulspiel", "Manager.Kugel9", "Manager.LoadQuerFormat");
+            var app = new App(Portrait, name: "Anna").Do("Spieler1 = Ann", "Spieler2 = Ben", "Manager.Kugel11", "Manager.Kugel9", "Manager.Foulspiel", "Manager.Kugel9", "Manager.LoadQuerFormat");
             Assert.Equal((Landscape, ScreenOrientation.LandscapeLeft, "0"), (app.Scene, Screen.orientation, app.Text("PunkteTxt")));
 
             app.Do("Manager.GameIsRunning");
@@ -51,7 +51,7 @@ namespace Tests
 
             app.Do("Manager.Kugel10", "ZielInput = 8", "Manager.InputZiel", "Manager.Kugel5");
             Assert.True(app.On("SiegPanel"));
-            Assert.Equal(new[] { "Player1", "Player2", "8", "7", "3", "3", "5", "5", (8f / 3).ToString(), "3.5" }, Panel(app));
+            Assert.Equal(new[] { "Ann", "Ben", "8", "7", "3", "3", "5", "5", (8f / 3).ToString(), "3.5" }, Panel(app));
 
             app.Do("SiegPanel.back2main");
             Assert.Equal(("0", ScreenOrientation.LandscapeLeft), (app.Text("PunkteTxt"), Screen.orientation));
@@ -111,6 +111,16 @@ namespace Tests
             Assert.Equal("ooooooooooooooo", Balls(app));
             Assert.Equal((Color.green, Color.white), Highlight(app));
             Assert.Equal("plays AnstossSound,plays AnstossSound,plays AnstossSound", app.Sounds("Audio"));
+        }
+
+        [Theory]
+        [InlineData(Portrait)]
+        [InlineData(Landscape)]
+        public void AfterTheBreakFoulIsUndoneUndoTakesBackOnlyTheLastTurn(string scene)
+        {
+            var app = new App(scene).Do("Manager.AnstossFoul", "Manager.SetKugelBtnBack", "Manager.Kugel11", "Manager.Kugel9", "Manager.SetKugelBtnBack");
+            Assert.Equal(("4", "0", "1"), (app.Text("PunkteTxt"), app.Text("PunkteP2Txt"), app.Text("AufnahmeTxt")));
+            Assert.Equal((Color.white, Color.green), Highlight(app));
         }
 
         [Theory]
