@@ -179,6 +179,7 @@ public class ManageScoreBoard : MonoBehaviour
             // int.Parse throws on text that is not a whole number.
             Ziel = int.Parse(ZielInputField.text);
             ZielText.text = ZielInputField.text;
+            SaveGame();
         }
         SetMenuPanel();
     }
@@ -220,8 +221,8 @@ public class ManageScoreBoard : MonoBehaviour
         Audio.PlayOneShot(Sound);
         Ergebnis1 = 0;
         Ergebnis2 = 0;
-        SetPunkte();
         Ziel = 5;
+        SetPunkte();
         ZielText.text = Ziel.ToString();
         SetMenuPanel();
     }

@@ -57,7 +57,7 @@ public class ManagerHauptmenu : MonoBehaviour {
 
     public void klickScoreBoard()
     {
-        // Scene names must match build settings exactly, including parentheses and case.
+        // Scene names must match build settings, including parentheses; case does not matter.
         SceneManager.LoadScene("ScoreBoard(Hoch)");
         MenuPanel.SetActive(false);
     }
@@ -65,7 +65,7 @@ public class ManagerHauptmenu : MonoBehaviour {
     public void klickPersoBereich()
     {
         // Loads "PersoBereich", while Update loads "persoBereich"; scene names are matched
-        // exactly.
+        // without regard to case, so both open the profile.
         SceneManager.LoadScene("PersoBereich");
         MenuPanel.SetActive(false);
     }

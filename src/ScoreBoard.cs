@@ -205,6 +205,7 @@ public class ScoreBoard : MonoBehaviour
         {
             Ziel = int.Parse(ZielInputField.text);
             ZielText.text = ZielInputField.text;
+            SaveGame();
         }
 
 
@@ -230,16 +231,16 @@ public class ScoreBoard : MonoBehaviour
 
     public void Resett()// Setzt den Studstand auf den Anfangs wert "0" zurück
     {
-        // Cleared first, but SetPunkte below sets it true again, so the zeroed scores are what get
-        // saved.
+        // Cleared first, but SetPunkte below sets it true again, so the zeroed scores and the
+        // target of 5 are what get saved.
         ManagerHauptmenu.isRunning = false;
 
         Audio.PlayOneShot(Sound);
 
         Ergebnis1 = 0;
         Ergebnis2 = 0;
-        SetPunkte();
         Ziel = 5;
+        SetPunkte();
         ZielText.text = Ziel.ToString();
         // open is forced to true so the following toggle always ends with the menu closed ("klick"
         // false).

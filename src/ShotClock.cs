@@ -115,17 +115,19 @@ public class ShotClock : MonoBehaviour
         if (ZeitInputField.text != string.Empty)
         {
             setShotClock = float.Parse(ZeitInputField.text);
-            // Above 60 a warning panel opens and the field is set to 60. The early return keeps
-            // the menu open.
+            // Above 60 a warning panel opens and the field is set to 60. The set time goes back to
+            // the one the slider was last set to, and the early return keeps the menu open.
             if (setShotClock > 60)
             {
                 AchtungPanel.SetActive(true);
                 ZeitInputField.text = "60";
+                setShotClock = ShotClockSlider.maxValue;
                 return;
             }
             else
             {
                 ShotClockTimer = setShotClock;
+                zeitKnapp = false;
                 ShotClockSlider.maxValue = setShotClock;
                 ShotClockSlider.value = setShotClock;
                 ShotClockTxt.text = setShotClock.ToString("00");
@@ -145,6 +147,7 @@ public class ShotClock : MonoBehaviour
     {
 
         ShotClockTimer = 30;
+        zeitKnapp = false;
         ShotClockSlider.maxValue = 30;
         setShotClock = 30;
         ShotClockSlider.value = ShotClockTimer;
@@ -156,6 +159,7 @@ public class ShotClock : MonoBehaviour
     public void SetShotClock60()// setzt 60 sekunden beim Shotclock
     {
         ShotClockTimer = 60;
+        zeitKnapp = false;
         ShotClockSlider.maxValue = 60;
         setShotClock = 60;
         ShotClockSlider.value = ShotClockTimer;

@@ -54,6 +54,17 @@ namespace Tests
         }
 
         [Fact]
+        public void TypedTargetAndTheResetTargetCarryToTheOtherOrientation()
+        {
+            var app = new App("ScoreBoard(Hoch)").Do("ZielInputField = 3", "Manager.Zielgesetzt", "Manager.LandScape");
+            Assert.Equal("3", app.Text("ZielText"));
+            app.Do("ZielInputField = 4", "Manager.Zielgesetzt", "Manager.Resett", "Manager.HochFormat");
+            Assert.Equal("5", app.Text("ZielText"));
+            app.Do("Manager.LandScape", "ZielInputField = 4", "Manager.Zielgesetzt", "Manager.HochFormat");
+            Assert.Equal("4", app.Text("ZielText"));
+        }
+
+        [Fact]
         public void MinusIsDisabledAtZeroForEachPlayer()
         {
             var app = new App("ScoreBoard(Quer)").Do("Manager.PlusButton1");
@@ -109,6 +120,8 @@ namespace Tests
             Assert.True(app.On("AchtungPanel"));
             Assert.Equal(("60", "60"), (app.Text("ZeitInputField"), app.Text("ShotClockTxt")));
             Assert.True(app.Get<Animator>("Ani").GetBool("klick"));
+            app.Do("Shotclcock.StopClockStop");
+            Assert.Equal(("60", 60f), (app.Text("ShotClockTxt"), app.Get<Slider>("ShotClockSlider").value));
             app.Do("Shotclcock.CloseAchtungPanel", "ZeitInputField = 45", "Shotclcock.ZeitGesetzt");
             Assert.False(app.On("AchtungPanel"));
             Assert.Equal(("45", 45f), (app.Text("ShotClockTxt"), app.Get<Slider>("ShotClockSlider").maxValue));
