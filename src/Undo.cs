@@ -15,13 +15,15 @@ public class undo : MonoBehaviour
 
     void setArray()
     {
-        KugelnButton = new GameObject[Restkugeln];
+        // The array keeps every button, so Btn1 and undo can show the hidden ones again; it only
+        // grows to hold Restkugeln buttons.
+        if (KugelnButton.Length < Restkugeln) System.Array.Resize(ref KugelnButton, Restkugeln);
         for (int i = 0; i < KugelnButton.Length; i++)
         {
             int j = i + 1;
-            // GameObject.Find only returns active objects, so a button hidden earlier yields null
-            // here.
-            KugelnButton[i] = GameObject.Find(j.ToString());
+            // GameObject.Find only returns active objects, so only empty entries are looked up; a
+            // button hidden earlier keeps its entry.
+            if (KugelnButton[i] == null) KugelnButton[i] = GameObject.Find(j.ToString());
         }
     }
 
@@ -47,7 +49,6 @@ public class undo : MonoBehaviour
     public void Btn3()
     {
         Restkugeln = 3;
-        KugelnButton = new GameObject[3];
         SetKugelBtn();
         setArray();
     }

@@ -19,12 +19,14 @@ public class Undo2 : MonoBehaviour
       
         RestKugeln = 9;
 
-        // Clears both slots from an earlier session, then seeds "Save1" with the full 9 balls.
+        // Clears both slots from an earlier session, then seeds both with the full 9 balls, so
+        // Back before any choice keeps all 9.
         PlayerPrefs.DeleteKey("Save1");
         PlayerPrefs.DeleteKey("Save");
 
 
         PlayerPrefs.SetInt("Save1", RestKugeln);
+        PlayerPrefs.SetInt("Save", RestKugeln);
 
     }
 

@@ -98,6 +98,7 @@ namespace Tests
             Assert.Equal("ooooooooo", Balls(app));
             app.Do("Manager.Kugel2", "Manager.Back");
             Assert.Equal("ooooooooo", Balls(app));
+            Assert.Equal("ooooooooo", Balls(new App("Undo2").Do("Manager.Back")));
         }
 
         static string Balls(App app) => string.Concat(Enumerable.Range(1, 9).Select(i => app.On("Ball" + i) ? "o" : "."));
