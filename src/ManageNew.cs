@@ -39,39 +39,39 @@ public class ManageNew : MonoBehaviour {
 
     public void SaveAllSp1()
     {
-        // Keys are the current value followed by ruckZahl, e.g. 37 points at turn 4 gives key
-        // "374"; Undo rebuilds them from these stored prefixes.
-        Pkt1 = PunkteSp1.ToString() + ruckZahl.ToString();
-        Hs1 = HSerieS1.ToString() + ruckZahl.ToString();
-        Gd1 = GdS1.ToString() + ruckZahl.ToString();
-        Rest1 = Rest.ToString() + ruckZahl.ToString();
-        Aufn1 = Aufname.ToString() + ruckZahl.ToString();
-        RestK1 = Restkugeln.ToString() + ruckZahl.ToString();
-        Geloch1 = GelochtS1.ToString() + ruckZahl.ToString();
-        GesamtK = GesamtKugeln.ToString() + ruckZahl.ToString();
+        // Keys are a fixed prefix followed by ruckZahl, e.g. the points of turn 4 go under key
+        // "Pkt14"; Undo rebuilds them from these stored prefixes.
+        Pkt1 = "Pkt1";
+        Hs1 = "Hs1";
+        Gd1 = "Gd1";
+        Rest1 = "Rest1";
+        Aufn1 = "Aufn1";
+        RestK1 = "RestK1";
+        Geloch1 = "Geloch1";
+        GesamtK = "GesamtK";
 
 
-        PlayerPrefs.SetInt(Pkt1, PunkteSp1);
-        PlayerPrefs.SetInt(Hs1, HSerieS1);
-        PlayerPrefs.SetFloat(Gd1, GdS1);
-        PlayerPrefs.SetInt(Rest1, Rest);
-        PlayerPrefs.SetInt(Aufn1, Aufname);
-        PlayerPrefs.SetInt(RestK1, Restkugeln);
-        PlayerPrefs.SetInt(Geloch1, GelochtS1);
-        PlayerPrefs.SetInt(GesamtK, GesamtKugeln);
+        PlayerPrefs.SetInt(Pkt1 + ruckZahl.ToString(), PunkteSp1);
+        PlayerPrefs.SetInt(Hs1 + ruckZahl.ToString(), HSerieS1);
+        PlayerPrefs.SetFloat(Gd1 + ruckZahl.ToString(), GdS1);
+        PlayerPrefs.SetInt(Rest1 + ruckZahl.ToString(), Rest);
+        PlayerPrefs.SetInt(Aufn1 + ruckZahl.ToString(), Aufname);
+        PlayerPrefs.SetInt(RestK1 + ruckZahl.ToString(), Restkugeln);
+        PlayerPrefs.SetInt(Geloch1 + ruckZahl.ToString(), GelochtS1);
+        PlayerPrefs.SetInt(GesamtK + ruckZahl.ToString(), GesamtKugeln);
     }
     public void SaveAllSp2()
     {
-        // Player 2 keys use fixed prefixes plus ruckZahl; player 2 turns do not change ruckZahl,
-        // so they share the number of player 1's preceding turn.
-        PlayerPrefs.SetInt("Pkt2inAufn" + ruckZahl.ToString(), PunkteSp2);
-        PlayerPrefs.SetInt("HSerieS2" + ruckZahl.ToString(), HSerieS2);
-        PlayerPrefs.SetFloat("GdS2" + ruckZahl.ToString(), GdS2);
-        PlayerPrefs.SetInt("RestSp2" + ruckZahl.ToString(), Rest2);
-        PlayerPrefs.SetInt("Aufnahme" + ruckZahl.ToString(), Aufname);
-        PlayerPrefs.SetInt("Restkugeln" + ruckZahl.ToString(), Restkugeln);
-        PlayerPrefs.SetInt("GelochtS2" + ruckZahl.ToString(), GelochtS2);
-        PlayerPrefs.SetInt("GesamtKugeln" + ruckZahl.ToString(), GesamtKugeln);
+        // Player 2 keys use fixed prefixes plus ruckZahl2, which counts player 2's turns as
+        // ruckZahl counts player 1's.
+        PlayerPrefs.SetInt("Pkt2inAufn" + ruckZahl2.ToString(), PunkteSp2);
+        PlayerPrefs.SetInt("HSerieS2" + ruckZahl2.ToString(), HSerieS2);
+        PlayerPrefs.SetFloat("GdS2" + ruckZahl2.ToString(), GdS2);
+        PlayerPrefs.SetInt("RestSp2" + ruckZahl2.ToString(), Rest2);
+        PlayerPrefs.SetInt("Aufnahme" + ruckZahl2.ToString(), Aufname);
+        PlayerPrefs.SetInt("Restkugeln" + ruckZahl2.ToString(), Restkugeln);
+        PlayerPrefs.SetInt("GelochtS2" + ruckZahl2.ToString(), GelochtS2);
+        PlayerPrefs.SetInt("GesamtKugeln" + ruckZahl2.ToString(), GesamtKugeln);
     }
 
     public void Undo()
@@ -84,8 +84,9 @@ public class ManageNew : MonoBehaviour {
             if (Spieler1Active == false)
             {
                 ruckZahl--;
-                // Returns the balls player 1 potted to the rack before restoring the counters.
-                Restkugeln += GelochtS1;
+                // Puts the table back to the count saved with the undone turn before restoring the
+                // counters of the turn before it.
+                Restkugeln = PlayerPrefs.GetInt(GesamtK + (ruckZahl + 1).ToString());
                 if (Aufname > 1)
                 {
                     Aufname--;
@@ -98,10 +99,10 @@ public class ManageNew : MonoBehaviour {
                 GDSp1.text = GdS1.ToString("0.00");
                 Rest = PlayerPrefs.GetInt(Rest1 + ruckZahl.ToString());
                 RestTxt.text = Rest.ToString();
-                Aufname = PlayerPrefs.GetInt(Aufn1 + ruckZahl.ToString());
+                Aufname = PlayerPrefs.GetInt(Aufn1 + (ruckZahl + 1).ToString());
                 AufnahmeTxt.text = Aufname.ToString();
                 GelochtS1 = PlayerPrefs.GetInt(Geloch1 + ruckZahl.ToString());
-                GesamtKugeln = PlayerPrefs.GetInt(GesamtK + ruckZahl.ToString());
+                GesamtKugeln = Restkugeln;
                 // Reactivates ball buttons 0..Restkugeln-1; Restkugeln must not exceed
                 // Kugeln.Length.
                 SetKugelBtnBack();
@@ -109,22 +110,25 @@ public class ManageNew : MonoBehaviour {
             }
             else
             {
-                Restkugeln += GelochtS2;
+                ruckZahl2--;
+                Restkugeln = PlayerPrefs.GetInt("GesamtKugeln" + (ruckZahl2 + 1).ToString());
                 if (Aufname > 1)
                 {
                     Aufname--;
                 }
-                PunkteSp2 = PlayerPrefs.GetInt("Pkt2inAufn" + ruckZahl.ToString());
+                PunkteSp2 = PlayerPrefs.GetInt("Pkt2inAufn" + ruckZahl2.ToString());
                 PunkteSp2TxT.text = PunkteSp2.ToString();
-                HSerieS2 = PlayerPrefs.GetInt("HSerieS2" + ruckZahl.ToString());
+                HSerieS2 = PlayerPrefs.GetInt("HSerieS2" + ruckZahl2.ToString());
                 HochstSerieS2.text = HSerieS2.ToString();
-                GdS2 = PlayerPrefs.GetFloat("GdS2" + ruckZahl.ToString());
+                GdS2 = PlayerPrefs.GetFloat("GdS2" + ruckZahl2.ToString());
                 GDSp2.text = GdS2.ToString("0.00");
-                Rest2 = PlayerPrefs.GetInt("RestSp2" + ruckZahl.ToString());
+                Rest2 = PlayerPrefs.GetInt("RestSp2" + ruckZahl2.ToString());
                 RestS2Txt.text = Rest2.ToString();
-                Aufname = PlayerPrefs.GetInt("Aufnahme" + ruckZahl.ToString());
+                // The inning is the one player 1's last turn was saved with.
+                Aufname = PlayerPrefs.GetInt(Aufn1 + ruckZahl.ToString());
                 AufnahmeTxt.text = Aufname.ToString();
-                GelochtS2 = PlayerPrefs.GetInt("GelochtS2" + ruckZahl.ToString());
+                GelochtS2 = PlayerPrefs.GetInt("GelochtS2" + ruckZahl2.ToString());
+                GesamtKugeln = Restkugeln;
                 SetKugelBtnBack();
                 SpielerWechsel();
             }
@@ -224,7 +228,7 @@ public class ManageNew : MonoBehaviour {
             GelochtS2 = GesamtKugeln - Restkugeln;
             PunkteSp2 += GelochtS2;
             Serie += GelochtS2;
-            GdS2 = (float)PunkteSp2 / (float)Aufname;
+            GdS2 = (float)PunkteSp2 / (float)(Aufname - 1);
             Rest2 = Ziel - PunkteSp2;
             if (Serie > HSerieS2)
             {
@@ -332,6 +336,9 @@ public class ManageNew : MonoBehaviour {
     public void ResettAll()
     {
         Restkugeln = 15;
+        GesamtKugeln = 15;
+        ruckZahl = 0;
+        ruckZahl2 = 0;
         Spieler1Active = true;
         PunkteSp1 = 0;
         PunkteSp2 = 0;

@@ -212,8 +212,8 @@ public class ManageSolo : MonoBehaviour
         }
     }
     /// <summary>
-    /// A foul on the break always falls on player 1 and costs 2 points. After it, the next undo
-    /// resets the game.
+    /// A foul on the break always falls on player 1 and costs 2 points. After it, an undo before
+    /// the next scored turn resets the game.
     /// </summary>
     public void AnstossFoul()
     {
@@ -367,7 +367,11 @@ public class ManageSolo : MonoBehaviour
             if (Spieler1Active == true)
             {
                 Punkte -= Gelocht;
-                HSerieP1 -= Gelocht;
+                // Only a run that is the highest run takes the undone balls off it.
+                if (HSerieP1 == PlayerPrefs.GetInt("SerieP1"))
+                {
+                    HSerieP1 -= Gelocht;
+                }
                 rest1 += Gelocht;
                 PunkteTxt.text = Punkte.ToString();
 
@@ -392,7 +396,10 @@ public class ManageSolo : MonoBehaviour
             else
             {
                 Punkte2 -= Gelocht;
-                HSerieP2 -= Gelocht;
+                if (HSerieP2 == PlayerPrefs.GetInt("SerieP2"))
+                {
+                    HSerieP2 -= Gelocht;
+                }
                 rest2 += Gelocht;
                 PunkteP2Txt.text = Punkte2.ToString();
 
@@ -434,14 +441,20 @@ public class ManageSolo : MonoBehaviour
             if (Spieler1Active == true)
             {
                 Punkte -= Gelocht;
-                HSerieP1 -= Gelocht;
+                if (HSerieP1 == PlayerPrefs.GetInt("SerieP1"))
+                {
+                    HSerieP1 -= Gelocht;
+                }
                 rest1 += Gelocht;
                 PunkteTxt.text = Punkte.ToString();
             }
             else
             {
                 Punkte2 -= Gelocht;
-                HSerieP2 -= Gelocht;
+                if (HSerieP2 == PlayerPrefs.GetInt("SerieP2"))
+                {
+                    HSerieP2 -= Gelocht;
+                }
                 rest2 += Gelocht;
                 PunkteP2Txt.text = Punkte2.ToString();
             }
@@ -463,6 +476,7 @@ public class ManageSolo : MonoBehaviour
         if (Spieler1Active == true)
         {
             AnstossFoulBtn.SetActive(false);
+            anstossFoul = false;
             Gelocht = GesamtKugeln - Restkugeln;
             Punkte += Gelocht;
             SaveManager.SendMessage("SavePkt1", Punkte, SendMessageOptions.DontRequireReceiver);
@@ -551,6 +565,7 @@ public class ManageSolo : MonoBehaviour
             }
 
             AnstossFoulBtn.SetActive(false);
+            anstossFoul = false;
             dreiFoul2 = false;
             Gelocht = GesamtKugeln - Restkugeln;
             GesamtKugeln = Restkugeln;

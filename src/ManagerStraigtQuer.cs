@@ -281,7 +281,7 @@ public class ManagerStraigtQuer : MonoBehaviour
     }
     /// <summary>
     /// Takes 2 points from player 1 only, since only the opening shot counts as a break foul. The
-    /// flag makes the next undo a full reset.
+    /// flag makes an undo before the next scored turn a full reset.
     /// </summary>
     public void AnstossFoul() // Anstossfoul -2 Punkte. Sollte der Spieler die 2 Punkte nicht erreichen dann wurde der Angestossene Ball von einem Anderen durch "normale" weise Angespielt (ODER AngestoßFoul -2 Punkte)
     {
@@ -448,7 +448,11 @@ public class ManagerStraigtQuer : MonoBehaviour
             if (Spieler1Active)
             {
                 Punkte -= Gelocht;
-                HSerieP1 -= Gelocht;
+                // Only a run that is the highest run takes the undone balls off it.
+                if (HSerieP1 == PlayerPrefs.GetInt("SerieP1"))
+                {
+                    HSerieP1 -= Gelocht;
+                }
                 rest1 += Gelocht;
                 PunkteTxt.text = Punkte.ToString();
                 // The run is read from PlayerPrefs because Berechnung sets the in-memory Serie to
@@ -476,7 +480,10 @@ public class ManagerStraigtQuer : MonoBehaviour
             else
             {
                 Punkte2 -= Gelocht;
-                HSerieP2 -= Gelocht;
+                if (HSerieP2 == PlayerPrefs.GetInt("SerieP2"))
+                {
+                    HSerieP2 -= Gelocht;
+                }
                 rest2 += Gelocht;
                 PunkteP2Txt.text = Punkte2.ToString();
                 Serie = PlayerPrefs.GetInt("SerieP2");
@@ -518,14 +525,20 @@ public class ManagerStraigtQuer : MonoBehaviour
             if (Spieler1Active)
             {
                 Punkte -= Gelocht;
-                HSerieP1 -= Gelocht;
+                if (HSerieP1 == PlayerPrefs.GetInt("SerieP1"))
+                {
+                    HSerieP1 -= Gelocht;
+                }
                 rest1 += Gelocht;
                 PunkteTxt.text = Punkte.ToString();
             }
             else
             {
                 Punkte2 -= Gelocht;
-                HSerieP2 -= Gelocht;
+                if (HSerieP2 == PlayerPrefs.GetInt("SerieP2"))
+                {
+                    HSerieP2 -= Gelocht;
+                }
                 rest2 += Gelocht;
                 PunkteP2Txt.text = Punkte2.ToString();
             }
@@ -547,6 +560,7 @@ public class ManagerStraigtQuer : MonoBehaviour
         if (Spieler1Active) // new rack True wenn rest "1" stecken geblieben ist am Tisch
         {
             AnstossFoulBtn.SetActive(false);
+            anstossFoul = false;
             // Example: 15 balls at the start of the turn and 0 left means 15 were potted; with
             // Kugel1 1 ball is left, so 14 were potted.
             Gelocht = GesamtKugeln - Restkugeln;    // GesamtKugeln = 15,16,anstossfoul 
@@ -637,6 +651,7 @@ public class ManagerStraigtQuer : MonoBehaviour
             }
 
             AnstossFoulBtn.SetActive(false);
+            anstossFoul = false;
             dreiFoul2 = false;
              
             Gelocht = GesamtKugeln - Restkugeln;

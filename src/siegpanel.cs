@@ -11,7 +11,7 @@ public class siegpanel : MonoBehaviour
     public Text Spieler1, Spieler2, PunkteS1, PunkteS2, AufnahmeS1, AufnahmeS2, SerieS1, Series2, SchnittS1, SchnittS2;
     public GameObject Manager;
 
-    public void Start()
+    public void OnEnable()
     {
 
         Screen.orientation = ScreenOrientation.Portrait;
@@ -54,7 +54,7 @@ public class siegpanel : MonoBehaviour
     {
         Manager.SendMessage("ResettAll", SendMessageOptions.DontRequireReceiver);//Wenn der Siegerpanel gedrückt wird werden alle Ergebnisse auf 0 gesetzt
 
-        // Switches back to landscape, since Start turned the screen to portrait.
+        // Switches back to landscape, since OnEnable turned the screen to portrait.
         Screen.orientation = ScreenOrientation.LandscapeLeft;
 
         gameObject.SetActive(false);

@@ -38,7 +38,14 @@ namespace UnityEngine
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
-        public void SetActive(bool value) => active = value;
+        /// <summary>Turning an object on sends OnEnable to its scripts.</summary>
+        public void SetActive(bool value)
+        {
+            var enabling = value && !active;
+            active = value;
+            if (enabling && activeInHierarchy)
+                foreach (var script in components.OfType<MonoBehaviour>().ToList()) Engine.Call(script, "OnEnable");
+        }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 

@@ -55,6 +55,8 @@ namespace Tests
 
             app.Do("SiegPanel.back2main");
             Assert.Equal(("0", ScreenOrientation.LandscapeLeft), (app.Text("PunkteTxt"), Screen.orientation));
+            app.Do("ZielInput = 4", "Manager.InputZiel", "Manager.Kugel11");
+            Assert.Equal((true, ScreenOrientation.Portrait), (app.On("SiegPanel"), Screen.orientation));
             app.Do("Manager.LoadHochFormat");
             Assert.Equal(Portrait, app.Scene);
         }
@@ -121,6 +123,22 @@ namespace Tests
             var app = new App(scene).Do("Manager.AnstossFoul", "Manager.SetKugelBtnBack", "Manager.Kugel11", "Manager.Kugel9", "Manager.SetKugelBtnBack");
             Assert.Equal(("4", "0", "1"), (app.Text("PunkteTxt"), app.Text("PunkteP2Txt"), app.Text("AufnahmeTxt")));
             Assert.Equal((Color.white, Color.green), Highlight(app));
+
+            app = new App(scene).Do("Manager.AnstossFoul", "Manager.Kugel11", "Manager.Kugel9", "Manager.SetKugelBtnBack");
+            Assert.Equal(("2", "0", "1"), (app.Text("PunkteTxt"), app.Text("PunkteP2Txt"), app.Text("AufnahmeTxt")));
+            Assert.Equal((Color.white, Color.green), Highlight(app));
+        }
+
+        [Theory]
+        [InlineData(Portrait)]
+        [InlineData(Landscape)]
+        public void UndoOfARunBelowTheHighRunKeepsTheHighRun(string scene)
+        {
+            foreach (var turn in new[] { "Manager.Kugel2", "Manager.Kugel1" })
+            {
+                var app = new App(scene).Do("Manager.Kugel5", "Manager.Kugel5", turn, "Manager.SetKugelBtnBack", "Manager.Kugel1", "Manager.Kugel11");
+                Assert.Equal(("18", "10"), (app.Text("PunkteTxt"), app.Text("HSerieP1Txt")));
+            }
         }
 
         [Theory]
