@@ -76,17 +76,16 @@ public class ManageNew : MonoBehaviour {
 
     public void Undo()
     {
-        // With Aufname at 0 there is nothing to undo; it starts at 1.
-        if (Aufname > 0)
+        // With ruckZahl at 0 player 1 has no turn saved, so there is nothing to undo.
+        if (ruckZahl > 0)
         {
             // Player 1 not active means player 1 just finished a turn, so that turn is rolled
             // back.
             if (Spieler1Active == false)
             {
                 ruckZahl--;
-                // Puts the table back to the count saved with the undone turn before restoring the
-                // counters of the turn before it.
-                Restkugeln = PlayerPrefs.GetInt(GesamtK + (ruckZahl + 1).ToString());
+                // Returns the balls player 1 potted to the rack before restoring the counters.
+                Restkugeln += GelochtS1;
                 if (Aufname > 1)
                 {
                     Aufname--;
@@ -111,7 +110,7 @@ public class ManageNew : MonoBehaviour {
             else
             {
                 ruckZahl2--;
-                Restkugeln = PlayerPrefs.GetInt("GesamtKugeln" + (ruckZahl2 + 1).ToString());
+                Restkugeln += GelochtS2;
                 if (Aufname > 1)
                 {
                     Aufname--;
@@ -250,6 +249,8 @@ public class ManageNew : MonoBehaviour {
         if (Spieler1Active == true)
         {
             ruckZahl++;
+            // The rack is refilled, so player 2's last potted count no longer goes back on it.
+            GelochtS2 = 0;
             // With 15 left this adds 14.
             PunkteSp1 += Restkugeln - 1;
             Serie += Restkugeln - 1;
@@ -265,6 +266,7 @@ public class ManageNew : MonoBehaviour {
         }
         else
         {
+            GelochtS1 = 0;
             PunkteSp2 += Restkugeln - 1;
             Serie += Restkugeln - 1;
             if (Serie > HSerieS2)
