@@ -206,7 +206,7 @@ public class ManageNew : MonoBehaviour {
             PunkteSp1 += GelochtS1;
             Serie += GelochtS1;
             // Average is points per inning, e.g. 37 / 5 = 7.4.
-            GdS1 = (float)PunkteSp1 / (float)Aufname;
+            GdS1 = (float)PunkteSp1 / Aufname;
             Rest = Ziel - PunkteSp1;
             if (Serie > HSerieS1)
             {
@@ -227,7 +227,7 @@ public class ManageNew : MonoBehaviour {
             GelochtS2 = GesamtKugeln - Restkugeln;
             PunkteSp2 += GelochtS2;
             Serie += GelochtS2;
-            GdS2 = (float)PunkteSp2 / (float)(Aufname - 1);
+            GdS2 = (float)PunkteSp2 / (Aufname - 1);
             Rest2 = Ziel - PunkteSp2;
             if (Serie > HSerieS2)
             {
@@ -260,7 +260,7 @@ public class ManageNew : MonoBehaviour {
                 HochstSerieS1.text = Serie.ToString();
             }
             Rest = Ziel - PunkteSp1;
-            GdS1 = (float)PunkteSp1 / (float)Aufname;
+            GdS1 = (float)PunkteSp1 / Aufname;
             SaveAllSp1();
             SetTexte();
         }
@@ -275,7 +275,7 @@ public class ManageNew : MonoBehaviour {
                 HochstSerieS2.text = Serie.ToString();
             }
             Rest2 = Ziel - PunkteSp2;
-            GdS2 = (float)PunkteSp2 / (float)Aufname;
+            GdS2 = (float)PunkteSp2 / Aufname;
             SaveAllSp2();
             SetTexte();
         }

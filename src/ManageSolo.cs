@@ -482,7 +482,7 @@ public class ManageSolo : MonoBehaviour
             SaveManager.SendMessage("SavePkt1", Punkte, SendMessageOptions.DontRequireReceiver);
             Serie += Gelocht;
             rest1 -= Gelocht;
-            gd1 = (float)Punkte / (float)aufnahme;
+            gd1 = (float)Punkte / aufnahme;
             PunkteTxt.text = Punkte.ToString();
             BackBtn.SetActive(true);
             PlayerPrefs.SetInt("SerieP1", Serie);
@@ -495,7 +495,7 @@ public class ManageSolo : MonoBehaviour
             SaveManager.SendMessage("SavePkt2", Punkte2, SendMessageOptions.DontRequireReceiver);
             Serie += Gelocht;
             rest2 -= Gelocht;
-            gd2 = (float)Punkte2 / (float)aufnahme;
+            gd2 = (float)Punkte2 / aufnahme;
             PunkteP2Txt.text = Punkte2.ToString();
             BackBtn.SetActive(true);
             PlayerPrefs.SetInt("SerieP2", Serie);
@@ -574,7 +574,7 @@ public class ManageSolo : MonoBehaviour
             rest1 -= Gelocht;
             // The average is points divided by innings. For example, 30 points after 4 innings
             // shows as 7.5.
-            gd1 = (float)Punkte / (float)aufnahme;
+            gd1 = (float)Punkte / aufnahme;
             PunkteTxt.text = Punkte.ToString();
             BackBtn.SetActive(true);
             Serie += Gelocht;
@@ -602,7 +602,7 @@ public class ManageSolo : MonoBehaviour
             Punkte2 += Gelocht;
             SaveManager.SendMessage("SavePkt2", Punkte2, SendMessageOptions.DontRequireReceiver);
             rest2 -= Gelocht;
-            gd2 = (float)Punkte2 / (float)aufnahme;
+            gd2 = (float)Punkte2 / aufnahme;
             PunkteP2Txt.text = Punkte2.ToString();
             BackBtn.SetActive(true);
             Serie += Gelocht;

@@ -570,7 +570,7 @@ public class ManagerStraigtQuer : MonoBehaviour
             rest1 -= Gelocht; // anzahl liegen bis ziel
             // The average is points per inning. aufnahme starts at 1 and does not go down to 0 in
             // normal play, so this never divides by zero.
-            gd1 = (float)Punkte / (float)aufnahme;
+            gd1 = (float)Punkte / aufnahme;
             PunkteTxt.text = Punkte.ToString();
             BackBtn.SetActive(true);
             PlayerPrefs.SetInt("SerieP1", Serie);
@@ -582,7 +582,7 @@ public class ManagerStraigtQuer : MonoBehaviour
             Punkte2 += Gelocht;
             Serie += Gelocht;
             rest2 -= Gelocht; // anzahl bis liegen ziel
-            gd2 = (float)Punkte2 / (float)aufnahme;
+            gd2 = (float)Punkte2 / aufnahme;
 
             PunkteP2Txt.text = Punkte2.ToString();
             BackBtn.SetActive(true);
@@ -658,7 +658,7 @@ public class ManagerStraigtQuer : MonoBehaviour
             GesamtKugeln = Restkugeln;
             Punkte += Gelocht;
             rest1 -= Gelocht;
-            gd1 = (float)Punkte / (float)aufnahme;
+            gd1 = (float)Punkte / aufnahme;
 
             PunkteTxt.text = Punkte.ToString();
             
@@ -686,7 +686,7 @@ public class ManagerStraigtQuer : MonoBehaviour
             GesamtKugeln = Restkugeln;
             Punkte2 += Gelocht;
             rest2 -= Gelocht;
-            gd2 = (float)Punkte2 / (float)aufnahme;
+            gd2 = (float)Punkte2 / aufnahme;
             
             PunkteP2Txt.text = Punkte2.ToString();
             
