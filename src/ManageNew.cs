@@ -26,7 +26,8 @@ public class ManageNew : MonoBehaviour {
     int PunkteSp2;
     public int GelochtS1;
     int GelochtS2;
-    string Pkt1, Hs1, Gd1, Rest1, Aufn1, RestK1, Geloch1, GesamtK;
+    const string Pkt1 = "Pkt1", Hs1 = "Hs1", Gd1 = "Gd1", Rest1 = "Rest1";
+    const string Aufn1 = "Aufn1", RestK1 = "RestK1", Geloch1 = "Geloch1", GesamtK = "GesamtK";
     int GesamtKugeln = 15;
 
 
@@ -40,17 +41,7 @@ public class ManageNew : MonoBehaviour {
     public void SaveAllSp1()
     {
         // Keys are a fixed prefix followed by ruckZahl, e.g. the points of turn 4 go under key
-        // "Pkt14"; Undo rebuilds them from these stored prefixes.
-        Pkt1 = "Pkt1";
-        Hs1 = "Hs1";
-        Gd1 = "Gd1";
-        Rest1 = "Rest1";
-        Aufn1 = "Aufn1";
-        RestK1 = "RestK1";
-        Geloch1 = "Geloch1";
-        GesamtK = "GesamtK";
-
-
+        // "Pkt14"; Undo rebuilds them from the same prefixes.
         PlayerPrefs.SetInt(Pkt1 + ruckZahl.ToString(), PunkteSp1);
         PlayerPrefs.SetInt(Hs1 + ruckZahl.ToString(), HSerieS1);
         PlayerPrefs.SetFloat(Gd1 + ruckZahl.ToString(), GdS1);

@@ -75,7 +75,6 @@ public class ManageScoreBoard : MonoBehaviour
             Ergebnis2 = PlayerPrefs.GetInt("E2");
             Ziel = PlayerPrefs.GetInt("Z");
             ZielText.text = Ziel.ToString();
-            Ziel = PlayerPrefs.GetInt("Z");
             SetPunkte();
             SaveGame();
 

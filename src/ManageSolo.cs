@@ -305,8 +305,8 @@ public class ManageSolo : MonoBehaviour
         if (ZielInput.text != string.Empty)
         {
             ziel = int.Parse(ZielInput.text);
-            rest1 = int.Parse(ZielInput.text);
-            rest2 = int.Parse(ZielInput.text);
+            rest1 = ziel;
+            rest2 = ziel;
             ZielTxt.text = ziel.ToString();
             Rest1Txt.text = ziel.ToString();
             Rest2Txt.text = ziel.ToString();

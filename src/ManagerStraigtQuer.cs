@@ -380,8 +380,8 @@ public class ManagerStraigtQuer : MonoBehaviour
             // int.Parse throws a FormatException if the text is not a whole number, for example
             // "abc" or a number too large for int, and nothing catches it here.
             ziel = int.Parse(ZielInput.text);
-            rest1 = int.Parse(ZielInput.text);
-            rest2 = int.Parse(ZielInput.text);
+            rest1 = ziel;
+            rest2 = ziel;
             ZielTxt.text = ziel.ToString();
             Rest1Txt.text = ziel.ToString();
             Rest2Txt.text = ziel.ToString();

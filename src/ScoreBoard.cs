@@ -73,8 +73,6 @@ public class ScoreBoard : MonoBehaviour
             Ergebnis2 = PlayerPrefs.GetInt("E2");
             Ziel = PlayerPrefs.GetInt("Z");
             ZielText.text = Ziel.ToString();
-
-            Ziel = PlayerPrefs.GetInt("Z");
             SetPunkte();
             SaveGame();
         }

@@ -20,10 +20,9 @@ public class undo : MonoBehaviour
         if (KugelnButton.Length < Restkugeln) System.Array.Resize(ref KugelnButton, Restkugeln);
         for (int i = 0; i < KugelnButton.Length; i++)
         {
-            int j = i + 1;
             // GameObject.Find only returns active objects, so only empty entries are looked up; a
             // button hidden earlier keeps its entry.
-            if (KugelnButton[i] == null) KugelnButton[i] = GameObject.Find(j.ToString());
+            if (KugelnButton[i] == null) KugelnButton[i] = GameObject.Find((i + 1).ToString());
         }
     }
 
