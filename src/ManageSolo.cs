@@ -261,8 +261,8 @@ public class ManageSolo : MonoBehaviour
     public void Button60()
     {
         ziel = 60;
-        rest1 = 60;
-        rest2 = 60;
+        rest1 = ziel;
+        rest2 = ziel;
         ZielTxt.text = ziel.ToString();
         Rest1Txt.text = ziel.ToString();
         Rest2Txt.text = ziel.ToString();
@@ -271,8 +271,8 @@ public class ManageSolo : MonoBehaviour
     public void Button75()
     {
         ziel = 75;
-        rest1 = 75;
-        rest2 = 75;
+        rest1 = ziel;
+        rest2 = ziel;
         ZielTxt.text = ziel.ToString();
         Rest1Txt.text = ziel.ToString();
         Rest2Txt.text = ziel.ToString();
@@ -281,8 +281,8 @@ public class ManageSolo : MonoBehaviour
     public void Button100()
     {
         ziel = 100;
-        rest1 = 100;
-        rest2 = 100;
+        rest1 = ziel;
+        rest2 = ziel;
         ZielTxt.text = ziel.ToString();
         Rest1Txt.text = ziel.ToString();
         Rest2Txt.text = ziel.ToString();
@@ -291,8 +291,8 @@ public class ManageSolo : MonoBehaviour
     public void Button125()
     {
         ziel = 125;
-        rest1 = 125;
-        rest2 = 125;
+        rest1 = ziel;
+        rest2 = ziel;
         ZielTxt.text = ziel.ToString();
         Rest1Txt.text = ziel.ToString();
         Rest2Txt.text = ziel.ToString();

@@ -332,8 +332,8 @@ public class ManagerStraigtQuer : MonoBehaviour
     public void Button60() //alle Ziel Buttons 60-125
     {
         ziel = 60;
-        rest1 = 60;
-        rest2 = 60;
+        rest1 = ziel;
+        rest2 = ziel;
         ZielTxt.text = ziel.ToString();
         Rest1Txt.text = ziel.ToString();
         Rest2Txt.text = ziel.ToString();
@@ -342,8 +342,8 @@ public class ManagerStraigtQuer : MonoBehaviour
     public void Button75()
     {
         ziel = 75;
-        rest1 = 75;
-        rest2 = 75;
+        rest1 = ziel;
+        rest2 = ziel;
         ZielTxt.text = ziel.ToString();
         Rest1Txt.text = ziel.ToString();
         Rest2Txt.text = ziel.ToString();
@@ -353,8 +353,8 @@ public class ManagerStraigtQuer : MonoBehaviour
     public void Button100()
     {
         ziel = 100;
-        rest1 = 100;
-        rest2 = 100;
+        rest1 = ziel;
+        rest2 = ziel;
         ZielTxt.text = ziel.ToString();
         Rest1Txt.text = ziel.ToString();
         Rest2Txt.text = ziel.ToString();
@@ -364,8 +364,8 @@ public class ManagerStraigtQuer : MonoBehaviour
     public void Button125()
     {
         ziel = 125;
-        rest1 = 125;
-        rest2 = 125;
+        rest1 = ziel;
+        rest2 = ziel;
         ZielTxt.text = ziel.ToString();
         Rest1Txt.text = ziel.ToString();
         Rest2Txt.text = ziel.ToString();
