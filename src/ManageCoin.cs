@@ -58,9 +58,9 @@ public class ManageCoin : MonoBehaviour {
     public void back2Mainmenue()
     {
         // Yields 1 to 13: 10-13 shows an ad when ready, 6-9 loads the "Werbung" scene.
-        int temp = Random.Range(1, 14);
-        Debug.Log(temp);
-        if ((temp >= 10) && (Advertisement.IsReady()))
+        int rAd = Random.Range(1, 14);
+        Debug.Log(rAd);
+        if ((rAd >= 10) && (Advertisement.IsReady()))
         {
             Advertisement.Show();
             // The 10-13 branch also falls into the else below, so MainMenu is loaded a second
@@ -68,7 +68,7 @@ public class ManageCoin : MonoBehaviour {
             SceneManager.LoadScene("MainMenu");
             
         }
-        if ((temp < 10) && (temp > 5))
+        if ((rAd < 10) && (rAd > 5))
         {
             SceneManager.LoadScene("Werbung");
         }

@@ -791,20 +791,20 @@ public class ManageSolo : MonoBehaviour
         SceneManager.LoadScene("Straigt(Quer)");
     }
     /// <summary>
-    /// Range with int arguments leaves out the upper bound, so x is between 1 and 13. From 6 to 9
+    /// Range with int arguments leaves out the upper bound, so rAd is between 1 and 13. From 6 to 9
     /// the scene "Werbung" is loaded. From 10 to 13 an ad is shown if one is ready.
     /// </summary>
     public void Back2Main()
     {
-        int x = UnityEngine.Random.Range(1, 14);
+        int rAd = UnityEngine.Random.Range(1, 14);
 
-        if (x >= 10 && Advertisement.IsReady())
+        if (rAd >= 10 && Advertisement.IsReady())
         {
             Advertisement.Show();
             SceneManager.LoadScene("MainMenu");
         }
-        // For x of 10 or more, the else branch below loads "MainMenu" as well.
-        if(x < 10 && x > 5)
+        // For rAd of 10 or more, the else branch below loads "MainMenu" as well.
+        if(rAd < 10 && rAd > 5)
         {
             SceneManager.LoadScene("Werbung"); 
         }

@@ -30,14 +30,14 @@ public class ManagerTest : MonoBehaviour
     }
     public void tesing()
     {
-        Text InputField = inpu.GetComponentInChildren<Text>();
-        if (InputField == null)
+        Text inputText = inpu.GetComponentInChildren<Text>();
+        if (inputText == null)
         {
             Debug.LogError("Script not found");
             return;
         }
         // Needs at least three options, or the index throws.
-        InputField.text = drop.options[2].text; 
+        inputText.text = drop.options[2].text; 
     }
     public void back2Main()
     {

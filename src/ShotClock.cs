@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class ShotClock : MonoBehaviour
 {
-    private bool start1; // true oder false wenn der Button im Schlagt Btn gedrückt wurde oder nicht (shotclock).
+    private bool start; // true oder false wenn der Button im Schlagt Btn gedrückt wurde oder nicht (shotclock).
     public GameObject Manager;
     private float setShotClock, ShotClockTimer;
     public GameObject MenuPanel, AchtungPanel;
@@ -28,7 +28,7 @@ public class ShotClock : MonoBehaviour
         setShotClock = 30;
         zeitKnapp = false;
 
-        start1 = false;  //ShotClock ohne Aktiv (shotclock)
+        start = false;  //ShotClock ohne Aktiv (shotclock)
 
 
         ShotClockTimer = 30;//ShotClock wird auf 30 gesetzt (shotclock)
@@ -45,7 +45,7 @@ public class ShotClock : MonoBehaviour
     public void ShotClockPlay()
     {
 
-        if (start1 == true)
+        if (start == true)
         {
             ShotClockTimer -= Time.deltaTime;
             // The "00" format rounds to whole seconds with two digits, so 5.4 shows "05".
@@ -73,7 +73,7 @@ public class ShotClock : MonoBehaviour
 
             if (ShotClockTimer <= 0)
             {
-                start1 = false;
+                start = false;
                 ShotClockTimer = setShotClock;
                 ShotClockTxt.text = ShotClockTimer.ToString("00");
                 ShotClockSlider.value = ShotClockTimer;
@@ -85,7 +85,7 @@ public class ShotClock : MonoBehaviour
 
     public void StopClockStop()
     {
-        start1 = false;
+        start = false;
         zeitKnapp = false;
 
         ShotClockAudio.Stop();
@@ -99,7 +99,7 @@ public class ShotClock : MonoBehaviour
     public void StartShotClock()
     {
 
-        start1 = true;
+        start = true;
 
     }
     public void CloseAchtungPanel()

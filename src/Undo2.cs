@@ -37,20 +37,20 @@ public class Undo2 : MonoBehaviour
         {
             RestKugeln = PlayerPrefs.GetInt("Save");
             SetKugelBtnBack();
-            Test();
+            SaveRestKugeln();
             klicked = !klicked;
 
         }else
         {
             RestKugeln = PlayerPrefs.GetInt("Save1");
             SetKugelBtnBack();
-            Test();
+            SaveRestKugeln();
             klicked = !klicked;
         }
    
 
     }
-    void Test()
+    void SaveRestKugeln()
     { if (klicked == true)
         {
             PlayerPrefs.SetInt("Save", RestKugeln);
@@ -65,7 +65,7 @@ public class Undo2 : MonoBehaviour
 
     public void Kugel1()
     {   RestKugeln = 9;
-        Test();
+        SaveRestKugeln();
         klicked = !klicked;
         for (int i = 0; i < Kugeln.Length; i++)
         {
@@ -76,55 +76,55 @@ public class Undo2 : MonoBehaviour
     public void Kugel2()
     {
         RestKugeln = 2;
-        Test();
+        SaveRestKugeln();
         SetKugelBtn();
     }
 
     public void Kugel3()
     {
         RestKugeln = 3;
-        Test();
+        SaveRestKugeln();
         SetKugelBtn();
     }
 
     public void Kugel4()
     {
         RestKugeln = 4;
-        Test();
+        SaveRestKugeln();
         SetKugelBtn();
     }
 
     public void Kugel5()
     {
         RestKugeln = 5;
-        Test();
+        SaveRestKugeln();
         SetKugelBtn();
     }
 
     public void Kugel6()
     {
         RestKugeln = 6;
-        Test();
+        SaveRestKugeln();
         SetKugelBtn();
     }
 
     public void Kugel7()
     {
         RestKugeln = 7;
-        Test();
+        SaveRestKugeln();
         SetKugelBtn();
     }
 
     public void Kugel8()
     {
         RestKugeln = 8;
-        Test();
+        SaveRestKugeln();
         SetKugelBtn();
     }
     public void Kugel9()
     {
         RestKugeln = 9;
-        Test();
+        SaveRestKugeln();
         SetKugelBtn();
     }
 
