@@ -76,7 +76,6 @@ public class ManageScoreBoard : MonoBehaviour
             Ziel = PlayerPrefs.GetInt("Z");
             ZielText.text = Ziel.ToString();
             SetPunkte();
-            SaveGame();
 
         }
         else

@@ -74,7 +74,6 @@ public class ScoreBoard : MonoBehaviour
             Ziel = PlayerPrefs.GetInt("Z");
             ZielText.text = Ziel.ToString();
             SetPunkte();
-            SaveGame();
         }
         else
         {
